@@ -94,8 +94,8 @@ public class blockE : fallBlock
 	
 	public Vector3 returnPos()
 	{
-		// r is 0-2, so only the first three directions can be returned.
-		int r = Random.Range(0, 3);
+		// r is 0-3, one of the four directions.
+		int r = Random.Range(0, 4);
 		Vector3 desid_pos = new Vector3();
 		
 		if(r == 0)

@@ -21,7 +21,7 @@ public static class inputKyeControl {
 	//方向キーの状態を判定する
 	static public int stickArrow{
 		get{
-			if(inputMode == "joy"){
+			if(inputMode == "Joy"){
 				return stickArrow_Joy();
 			}else if(inputMode == "Mob"){
 				return stickArrow_Mob();
@@ -95,8 +95,6 @@ public static class inputKyeControl {
 	//方法キーの判定から角度を返す
 	static public int arrowAngle{
 		get{
-			// This checks "Joy" while stickArrow checks "joy", so the two match different mode
-			// strings.
 			if(inputMode == "Joy"){
 				return stickAngle_Joy();
 			}else if(inputMode == "Mob"){
@@ -152,7 +150,7 @@ public static class inputKyeControl {
 		return false;
 	}
 	static bool jumpButton_Joy(){
-		return false;
+		return Input.GetKeyDown(KeyCode.JoystickButton3);
 	}
 	
 	static public int cameraVertical{

@@ -209,10 +209,12 @@ public class opControl : MonoBehaviour {
 	}
 	
 	void keyClick(){
+		inputKyeControl.inputMode = "key";
 		returnMenu();
 	}
 	
 	void joyClick(){
+		inputKyeControl.inputMode = "Joy";
 		returnMenu();
 	}
 	

@@ -176,7 +176,7 @@ public class playerControl : MonoBehaviour {
 			jump = false;
 		}
 	}
-	void OnCollisionEixt(Collision col) {
+	void OnCollisionExit(Collision col) {
 		if(col.gameObject.name == "Cube" || col.gameObject.name == "blockN"){
 			jump = true;
 		}
