@@ -11,7 +11,7 @@ public class blockControlS8 : blockControlBase
 	{
 		base.initialize();
 		// The first wave is delayed by 8 seconds.
-		countTime = 8.0f;
+		countTime = -8.0f;
 		player = GameObject.Find ("player");
 	}
 

@@ -10,11 +10,11 @@ using Xunit;
 /// </summary>
 public static class Game
 {
-	public static void Load(string level, int seed = 1)
+	public static void Load(string level, string mode = "key", int seed = 1)
 	{
 		Engine.Reset();
 		poseControl.posing = false;
-		inputKyeControl.inputMode = "key";
+		inputKyeControl.inputMode = mode;
 		opControl.bgm = true;
 		UnityEngine.Random.seed = seed;
 		Engine.levelBuilder = Scenes.Load;
@@ -35,6 +35,48 @@ public static class Game
 		Engine.Frame(0.02f);
 		Input.held.Clear();
 		Engine.Frame(0.02f);
+	}
+
+	public static void Keys(params KeyCode[] keys)
+	{
+		foreach(KeyCode key in keys)
+			Press(key);
+	}
+
+	public static Transform Player
+	{
+		get { return GameObject.Find("player").transform; }
+	}
+
+	// Keeps the player where it does not fall, out of the blocks' way unless moved.
+	public static void Park(float x = 30, float y = 0.75f)
+	{
+		Player.rigidbody.useGravity = false;
+		Player.position = new Vector3(x, y, 0);
+	}
+
+	// Loads a stage with its spawner stopped, so that a test drops the blocks itself.
+	public static blockControlBase Spawner(int stage)
+	{
+		Load("blockS" + stage);
+		blockControlBase control = Find<blockControlBase>("blockControl");
+		control.enabled = false;
+		return control;
+	}
+
+	// Drops a block of one kind above a grid cell, as the stages' spawners do.
+	public static T Drop<T>(int x, int y) where T : fallBlock, new()
+	{
+		blockControlBase control = Find<blockControlBase>("blockControl");
+		GameObject cube = GameObject.CreatePrimitive(PrimitiveType.Cube);
+		control.setCubePos(cube, x, y);
+		cube.AddComponent<Rigidbody>();
+		cube.transform.localScale = new Vector3(3, 3, 3);
+		cube.GetComponent<BoxCollider>().size = new Vector3(0.99f, 1, 0.99f);
+		cube.transform.parent = control.transform;
+		control.fbs.Add(cube.AddComponent<T>());
+		control.creatkage(x, y);
+		return (T)control.fbs[control.fbs.Count - 1];
 	}
 
 	public static T Find<T>(string name) where T : Component

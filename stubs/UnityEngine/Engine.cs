@@ -174,14 +174,18 @@ namespace UnityEngine
 						Move(rb, dt);
 				}
 			}
+			// Pairs in creation order, at least one of them with its own Rigidbody.
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
+			bool[] moving = colliders.ConvertAll(c => c.rigidbody != null).ToArray();
 			for(int i = 0; i < colliders.Count; i++)
 			{
-				Collider a = colliders[i];
-				for(int j = i + 1; j < colliders.Count; j++)
+				if(!moving[i])
+					continue;
+				for(int j = 0; j < colliders.Count; j++)
 				{
-					Collider b = colliders[j];
-					if(a.gameObject != b.gameObject && (a.rigidbody != null || b.rigidbody != null) && Touch(a, b))
+					Collider a = colliders[Math.Min(i, j)];
+					Collider b = colliders[Math.Max(i, j)];
+					if((!moving[j] || j > i) && a.gameObject != b.gameObject && Touch(a, b))
 						now.Add((a, b));
 				}
 			}
@@ -191,8 +195,8 @@ namespace UnityEngine
 				{
 					if(!contacts.Contains((a, b)))
 					{
-						Quiet(a.gameObject, "OnTriggerEnter", b);
 						Quiet(b.gameObject, "OnTriggerEnter", a);
+						Quiet(a.gameObject, "OnTriggerEnter", b);
 					}
 				}
 				else
@@ -207,10 +211,11 @@ namespace UnityEngine
 			contacts = now;
 		}
 
+		// The newer object hears of the contact first.
 		static void Deliver(Collider a, Collider b, string message)
 		{
-			Quiet(a.gameObject, message, new Collision { gameObject = b.gameObject });
 			Quiet(b.gameObject, message, new Collision { gameObject = a.gameObject });
+			Quiet(a.gameObject, message, new Collision { gameObject = b.gameObject });
 		}
 
 		// Physics messages go only to the behaviours that have them.
