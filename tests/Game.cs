@@ -52,6 +52,7 @@ public static class Game
 	public static void Park(float x = 30, float y = 0.75f)
 	{
 		Player.rigidbody.useGravity = false;
+		Player.rigidbody.velocity = Vector3.zero;
 		Player.position = new Vector3(x, y, 0);
 	}
 
