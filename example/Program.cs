@@ -32,7 +32,13 @@ public static class Program
 			bool timed = words.Length > 0 && float.TryParse(words[words.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds);
 			string[] keys = timed ? words.Take(words.Length - 1).ToArray() : words;
 			foreach(string key in keys)
-				Input.held.Add((KeyCode)Enum.Parse(typeof(KeyCode), key));
+			{
+				KeyCode code;
+				if(Enum.TryParse(key, out code))
+					Input.held.Add(code);
+				else
+					Console.WriteLine("unknown key: " + key);
+			}
 			for(int i = Math.Max(1, (int)Math.Round(seconds / frame)); i > 0 && !Application.quitRequested; i--)
 				Engine.Frame(frame);
 			// The keys are let go for a frame, so that the next line presses them anew.
@@ -50,7 +56,7 @@ public static class Program
 	static string Status()
 	{
 		string status = "[" + Application.loadedLevelName + string.Format(CultureInfo.InvariantCulture, " t={0:F2}", Time.time);
-		menubutton focused = UnityEngine.Object.FindObjectsOfType<menubutton>().FirstOrDefault(m => m.onFocus);
+		menubutton focused = UnityEngine.Object.FindObjectsOfType<menubutton>().FirstOrDefault(m => m.onFocus && m.renderer.enabled);
 		if(focused != null)
 			status += " focus=" + focused.clickOrder;
 		foreach(string label in Engine.labels.Select(l => Regex.Replace(l, "<[^>]*>", "")).Distinct())

@@ -145,6 +145,7 @@ namespace UnityEngine
 						o.destroyed = true;
 				}
 			}
+			behaviours.RemoveAll(b => b.destroyed);
 		}
 
 		static void Kill(GameObject g)
