@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, Space, A, D, F, P, R, S, W, Z, UpArrow, DownArrow, RightArrow, LeftArrow, LeftShift, JoystickButton3, JoystickButton4, JoystickButton9 }
+	public enum KeyCode { Space, A, D, F, P, R, S, W, Z, UpArrow, DownArrow, RightArrow, LeftArrow, LeftShift, JoystickButton3, JoystickButton4, JoystickButton9 }
 	public enum ForceMode { VelocityChange }
 	public enum RigidbodyConstraints { FreezePositionX = 2, FreezePositionZ = 8, FreezeAll = 126 }
 	public enum PrimitiveType { Sphere, Cube }
