@@ -6,8 +6,8 @@ using UnityEngine;
 
 /// <summary>
 /// The game's start: loads the title, then plays standard input a line at a time. A line is
-/// KeyCode names held together for the seconds that end the line, or for one frame; a number
-/// alone waits that long. After each line it prints one status line.
+/// KeyCode names (and Mouse:X,Y) held together for the seconds that end the line, or for one
+/// frame; a number alone waits that long. After each line it prints one status line.
 /// </summary>
 public static class Program
 {
@@ -34,7 +34,14 @@ public static class Program
 			foreach(string key in keys)
 			{
 				KeyCode code;
-				if(Enum.TryParse(key, out code))
+				if(key.StartsWith("Mouse:"))
+				{
+					// Mouse:X,Y moves the pointer to pixel (X, Y) from the lower left and holds button 0 with the keys.
+					string[] xy = key.Substring(6).Split(',');
+					Input.mousePosition = new Vector3(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture), 0);
+					Input.mouseHeld = true;
+				}
+				else if(Enum.TryParse(key, out code))
 					Input.held.Add(code);
 				else
 					Console.WriteLine("unknown key: " + key);
@@ -45,6 +52,7 @@ public static class Program
 			if(keys.Length > 0 && !Application.quitRequested)
 			{
 				Input.held.Clear();
+				Input.mouseHeld = false;
 				Engine.Frame(frame);
 			}
 			Console.WriteLine(Status());
@@ -63,7 +71,11 @@ public static class Program
 			status += " label=" + label;
 		GameObject player = GameObject.Find("player");
 		if(player != null)
+		{
 			status += " player=" + player.transform.position;
+			if(player.GetComponent<Animator>().crossFaded != null)
+				status += " face=" + player.GetComponent<Animator>().crossFaded;
+		}
 		fallBlock[] blocks = UnityEngine.Object.FindObjectsOfType<fallBlock>();
 		if(blocks.Length > 0)
 			status += " falling=" + blocks.Count(b => b.down) + " landed=" + blocks.Count(b => !b.down);

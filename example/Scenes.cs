@@ -145,13 +145,16 @@ public static class Scenes
 		return cube;
 	}
 
-	// Buttons in a column beside the play area, named by their clickOrder, focus linked in a ring in the order given.
+	// Buttons on screen in pixel units, where the pointer finds them: a column at x 640 from y 600 down, 50 apart,
+	// named by their clickOrder, focus linked in a ring in the order given.
 	static T[] Buttons<T>(GameObject parent, params string[] orders) where T : menubutton, new()
 	{
 		T[] buttons = new T[orders.Length];
 		for(int i = 0; i < orders.Length; i++)
 		{
-			buttons[i] = Cube(orders[i], new Vector3(100, -i, 0)).AddComponent<T>();
+			GameObject cube = Cube(orders[i], new Vector3(640, 600 - 50 * i, 0));
+			cube.transform.localScale = new Vector3(200, 40, 1);
+			buttons[i] = cube.AddComponent<T>();
 			buttons[i].parent = parent;
 			buttons[i].clickOrder = orders[i];
 		}

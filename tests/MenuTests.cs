@@ -142,7 +142,7 @@ public class MenuTests
 		Assert.Equal(0, Time.timeScale);
 		Game.Keys(DownArrow, DownArrow);
 		Transform resume = GameObject.Find("saikaiClick").transform;
-		Assert.True(resume.localScale.x > 1);
+		Assert.True(resume.localScale.x > 200);
 		Game.Press(Z);
 		Assert.Null(GameObject.Find("poseObj"));
 		Assert.Equal(1, Time.timeScale);
@@ -170,5 +170,37 @@ public class MenuTests
 		Assert.Equal("staff", Application.loadedLevelName);
 		Game.Run(0.2f);
 		Assert.Equal("op", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void PointerFocusesVisibleButtonsAndClicksOnRelease()
+	{
+		Game.Load("op");
+		Point(640, 550, false);
+		Assert.True(Game.Find<menubutton>("optionClick").onFocus);
+		Point(640, 350, true);
+		Assert.False(Game.Find<menubutton>("optionClick").onFocus);
+		Assert.False(Game.Find<optionbutton>("joyClick").onFocus);
+		Assert.Equal("key", inputKyeControl.inputMode);
+		Point(640, 600, true);
+		Assert.Equal("stage", Application.loadedLevelName);
+		Game.Load("gameover");
+		Point(640, 600, true);
+		Assert.False(Game.Find<menubutton>("titleClick").onFocus);
+		Game.Run(2.6f);
+		Point(0, 0, false);
+		Point(640, 600, true);
+		Assert.True(Game.Find<menubutton>("titleClick").onFocus);
+		Assert.Equal("end", Game.Find<gameover>("gameover").state);
+	}
+
+	// Moves the pointer for a frame, and presses and lets go of mouse button 0 there.
+	static void Point(float x, float y, bool click)
+	{
+		Input.mousePosition = new Vector3(x, y, 0);
+		Input.mouseHeld = click;
+		Game.Run(0.02f);
+		Input.mouseHeld = false;
+		Game.Run(0.02f);
 	}
 }

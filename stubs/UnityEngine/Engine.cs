@@ -17,6 +17,7 @@ namespace UnityEngine
 		internal static List<string> pendingAdditive = new List<string>();
 		static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
 		static Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
+		static GameObject hovered, pressed;
 
 		// Builds a level's objects; Application.LoadLevel and LoadLevelAdditive reach it.
 		public static Action<string> levelBuilder;
@@ -40,6 +41,7 @@ namespace UnityEngine
 				}
 			}
 			PhysicsStep(Time.deltaTime);
+			Pointer();
 			foreach(MonoBehaviour b in behaviours.ToArray())
 				if(b.started && b.enabled && !b.destroyed)
 					Call(b, "Update", null, false);
@@ -82,6 +84,7 @@ namespace UnityEngine
 			pendingDestroy.Clear();
 			pendingLevel = null;
 			pendingAdditive.Clear();
+			hovered = pressed = null;
 		}
 
 		public static void Reset()
@@ -225,6 +228,35 @@ namespace UnityEngine
 			foreach(Component c in g.components.ToArray())
 				if(c is MonoBehaviour)
 					Call((MonoBehaviour)c, message, value, true);
+		}
+
+		// In place of the camera's ray cast: the first live object whose enabled collider's box,
+		// seen along z, holds the mouse position, one world unit a pixel.
+		static void Pointer()
+		{
+			GameObject under = objects.Find(g => g.collider != null && g.collider.enabled
+				&& Math.Abs(Input.mousePosition.x - g.collider.Center().x) <= g.collider.Extents().x
+				&& Math.Abs(Input.mousePosition.y - g.collider.Center().y) <= g.collider.Extents().y);
+			if(under != hovered)
+			{
+				if(hovered != null && !hovered.destroyed)
+					Quiet(hovered, "OnMouseExit", null);
+				if(under != null)
+					Quiet(under, "OnMouseEnter", null);
+				hovered = under;
+			}
+			if(Input.GetMouseButtonDown(0))
+			{
+				pressed = under;
+				if(under != null)
+					Quiet(under, "OnMouseDown", null);
+			}
+			else if(!Input.GetMouseButton(0) && pressed != null)
+			{
+				if(!pressed.destroyed)
+					Quiet(pressed, "OnMouseUp", null);
+				pressed = null;
+			}
 		}
 
 		static void Move(Rigidbody rb, float dt)
