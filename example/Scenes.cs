@@ -124,7 +124,8 @@ public static class Scenes
 		}
 		else if(number == 10)
 		{
-			Wall("breakKabe").AddComponent<breakKabe>();
+			// Within the climb: blocks fall from 50 and the goal is at 45.
+			Wall("breakKabe").AddComponent<breakKabe>().top = 30;
 		}
 	}
 

@@ -362,6 +362,7 @@ public class BlockTests
 			path.Add(wall.position);
 		}
 		Assert.All(path, p => Assert.InRange(Math.Max(Math.Abs(p.x), Math.Abs(p.z)), 8.49f, 8.9f));
+		Assert.All(path, p => Assert.Equal(30, p.y));
 		Assert.InRange(path.Min(p => p.x), -8.9f, -8.49f);
 		Assert.InRange(path.Min(p => p.z), -8.9f, -8.49f);
 		Game.Player.position = wall.position;
