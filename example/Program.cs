@@ -73,8 +73,9 @@ public static class Program
 		if(player != null)
 		{
 			status += " player=" + player.transform.position;
-			if(player.GetComponent<Animator>().crossFaded != null)
-				status += " face=" + player.GetComponent<Animator>().crossFaded;
+			string face = player.GetComponent<Animator>().crossFaded;
+			if(face != null)
+				status += " face=" + face;
 		}
 		fallBlock[] blocks = UnityEngine.Object.FindObjectsOfType<fallBlock>();
 		if(blocks.Length > 0)

@@ -234,9 +234,20 @@ namespace UnityEngine
 		// seen along z, holds the mouse position, one world unit a pixel.
 		static void Pointer()
 		{
-			GameObject under = objects.Find(g => g.collider != null && g.collider.enabled
-				&& Math.Abs(Input.mousePosition.x - g.collider.Center().x) <= g.collider.Extents().x
-				&& Math.Abs(Input.mousePosition.y - g.collider.Center().y) <= g.collider.Extents().y);
+			GameObject under = null;
+			foreach(GameObject g in objects)
+			{
+				Collider c = g.collider;
+				if(c == null || !c.enabled)
+					continue;
+				Vector3 d = Input.mousePosition - c.Center();
+				Vector3 e = c.Extents();
+				if(Math.Abs(d.x) <= e.x && Math.Abs(d.y) <= e.y)
+				{
+					under = g;
+					break;
+				}
+			}
 			if(under != hovered)
 			{
 				if(hovered != null && !hovered.destroyed)
