@@ -14,7 +14,8 @@ public class blockControlS6 : blockControlBase
 	public override void initialize()
 	{
 		base.initialize();
-		fcm = GameObject.Find ("floatCube").GetComponent<floatCubeManager>();
+		if (GameObject.Find ("floatCube") != null)
+			fcm = GameObject.Find ("floatCube").GetComponent<floatCubeManager>();
 	}
 
 	public override void creatBlock ()

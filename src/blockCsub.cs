@@ -23,9 +23,9 @@ public class blockCsub : blockB
 	{
 		if(col.gameObject.name == "blockN" || col.gameObject.name == "Cube")
 		{
-			// The other object must carry a fallBlock here. When both are still falling, this one
-			// crushes the other and keeps going.
-			if(col.gameObject.GetComponent<fallBlock>().down && down)
+			// A block without a fallBlock (a spent blockD) is landed on. When both are still
+			// falling, this one crushes the other and keeps going.
+			if(col.gameObject.GetComponent<fallBlock>() != null && col.gameObject.GetComponent<fallBlock>().down && down)
 			{
 				DestroyObject (col.gameObject);
 				return;

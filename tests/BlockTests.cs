@@ -131,6 +131,10 @@ public class BlockTests
 		for(int i = 0; i < 40; i++)
 			control.creatBlock();
 		Assert.Contains(control.fbs, b => b.GetType().Name == kind);
+		// With no "floatCube" object in the stage, initializing still works.
+		UnityEngine.Object.Destroy(GameObject.Find("floatCube"));
+		Game.Run(0.02f);
+		control.initialize();
 	}
 
 	[Fact]
@@ -222,12 +226,17 @@ public class BlockTests
 	[Fact]
 	public void BlockDPulsesThenFlingsThePlayerAndStays()
 	{
-		blockD block = Touched<blockD>(1);
+		blockD block = Touched<blockD>(9);
 		for(int i = 0; i < 200 && block != null; i++)
 			Game.Run(0.02f);
 		Assert.True(block == null);
 		Assert.Equal(4, Game.Player.rigidbody.velocity.y, 1);
 		Assert.NotNull(GameObject.Find("Cube"));
+		// The spent block is landed on, also by stage 9's fast blockCsub.
+		Game.Park();
+		Game.Find<blockControlBase>("blockControl").creatBlock2(3, 2);
+		Game.Run(1.5f);
+		Assert.Equal(4.5f, UnityEngine.Object.FindObjectsOfType<blockCsub>()[0].transform.position.y);
 	}
 
 	[Fact]
