@@ -28,13 +28,13 @@ public class blockC : blockB {
 			print (col.gameObject.name);
 			// Asks the controller for a block in each neighbour cell inside the grid: 8 in the
 			// middle, 3 at a corner.
-			for(int city = -1; city <= 1; city ++)
+			for(int dx = -1; dx <= 1; dx ++)
 			{
-				for(int country = -1; country <= 1; country++)
+				for(int dy = -1; dy <= 1; dy++)
 				{
-					int x1 = x + city;
-					int y1 = y + country;
-					if(!(city == 0 && country == 0))
+					int x1 = x + dx;
+					int y1 = y + dy;
+					if(!(dx == 0 && dy == 0))
 					{
 						if(x1 >= 0 && x1 < 5 &&y1 >= 0 && y1<5)
 						{
