@@ -18,8 +18,8 @@ public class blockF : fallBlock
 		{
 			check = true;
 			renderer.material.color = Color.green;
-			GameObject aa = GameObject.CreatePrimitive ( PrimitiveType.Sphere );
-			aa.AddComponent<blockFsub>();
+			GameObject wave = GameObject.CreatePrimitive ( PrimitiveType.Sphere );
+			wave.AddComponent<blockFsub>();
 		}
 	}
 }

@@ -135,9 +135,9 @@ public class blockFsub : MonoBehaviour
 		float posZ = Mathf.Cos(hRad / 180 * Mathf.PI) * distance;
 		float posY = Mathf.Sin(vRad / 180 * Mathf.PI) * distance;
 		
-		Vector3 rand = new Vector3(posX, (posY + 1.3f), posZ);
+		Vector3 offset = new Vector3(posX, (posY + 1.3f), posZ);
 		
-		transform.position = player.transform.position + rand;
+		transform.position = player.transform.position + offset;
 	}
 	
 	public void OnTriggerEnter(Collider col)

@@ -18,8 +18,8 @@ public class blockG : fallBlock
 		{
 			check = true;
 			renderer.material.color = Color.gray;
-			GameObject aa = GameObject.CreatePrimitive ( PrimitiveType.Cube );
-			aa.AddComponent<blockGsub>();
+			GameObject spiral = GameObject.CreatePrimitive ( PrimitiveType.Cube );
+			spiral.AddComponent<blockGsub>();
 		}
 	}
 }
