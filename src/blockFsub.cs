@@ -2,11 +2,11 @@ using UnityEngine;
 
 //透過衝撃波
 
+/// <summary>
+/// Projectile that orbits the player and then lunges at them; a touch loads the gameover scene.
+/// </summary>
 public class blockFsub : MonoBehaviour
 {
-	/// <summary>
-	/// Projectile that orbits the player and then lunges at them; a touch loads the gameover scene.
-	/// </summary>
 	GameObject player;
 	
 	float hRad_t;
