@@ -97,49 +97,49 @@ public class playerControl : MonoBehaviour {
 		var cameraAngle = cameraTF.transform.eulerAngles.y;
 		
 
-		var catRad = cameraAngle;
+		var targetRad = cameraAngle;
 		var arrowAngle = inputKyeControl.arrowAngle;
 
-		catRad += arrowAngle;
-		if(catRad > 360){
-			catRad -= 360;
+		targetRad += arrowAngle;
+		if(targetRad > 360){
+			targetRad -= 360;
 		}
 		// The squared angle difference slows turning as the facing nears the target: below 180 it
 		// is ss/1800, so a 10 degree gap gives 100/1800, about 0.056.
-		var ss = Mathf.Pow(((worldrad.y -catRad)),2);
+		var ss = Mathf.Pow(((worldrad.y -targetRad)),2);
 
 		float plusAng = 2.0f;
 		if(ss < 180){
 			plusAng = ss/1800;
 		}
 		// When input is 0 the target equals the camera angle, and no turn happens.
-		if(worldrad.y > catRad && catRad != cameraAngle){
+		if(worldrad.y > targetRad && targetRad != cameraAngle){
 			// A gap over 180 turns the other way, taking the shorter path across 0 and 360.
-			if(worldrad.y - catRad > 180){
+			if(worldrad.y - targetRad > 180){
 				worldrad.y += Time.deltaTime*300*plusAng+1;
 			}else{
 				worldrad.y -= Time.deltaTime*300*plusAng+1;
 			}
 		}
-		else if(worldrad.y < catRad && catRad != cameraAngle){
-			if(catRad - worldrad.y > 180){
+		else if(worldrad.y < targetRad && targetRad != cameraAngle){
+			if(targetRad - worldrad.y > 180){
 				worldrad.y -= Time.deltaTime*300*plusAng+1;
 			}else{
 				worldrad.y += Time.deltaTime*300*plusAng+1;
 			}
 		}
 		// Within 3 degrees the facing snaps to the target, which stops it oscillating.
-		if((worldrad.y-3) < catRad && (worldrad.y+3) > catRad){
-			worldrad.y = catRad;
+		if((worldrad.y-3) < targetRad && (worldrad.y+3) > targetRad){
+			worldrad.y = targetRad;
 		}
 		transform.eulerAngles = worldrad;
 		var charaRad = worldrad.y;
 		// Cos feeds z and sin feeds x, so 0 degrees faces +z as Unity's yaw does.
-		var charaX = Mathf.Cos((charaRad/180)*Mathf.PI)*speed;
-		var charaZ = Mathf.Sin((charaRad/180)*Mathf.PI)*speed;
+		var charaZ = Mathf.Cos((charaRad/180)*Mathf.PI)*speed;
+		var charaX = Mathf.Sin((charaRad/180)*Mathf.PI)*speed;
 		Vector3 vec = Vector3.zero;
-		vec.z = charaX;
-		vec.x = charaZ;
+		vec.z = charaZ;
+		vec.x = charaX;
 		// Speed is applied twice, so movement grows with its square: top speed 3 moves 9 units per
 		// second.
 		vec = vec*speed;
