@@ -96,26 +96,26 @@ public class blockE : fallBlock
 	{
 		// r is 0-3, one of the four directions.
 		int r = Random.Range(0, 4);
-		Vector3 desid_pos = new Vector3();
+		Vector3 direction = new Vector3();
 		
 		if(r == 0)
 		{
-			desid_pos = new Vector3(1, 0, 0);
+			direction = new Vector3(1, 0, 0);
 		}
 		else if(r == 1)
 		{
-			desid_pos = new Vector3(-1, 0, 0);
+			direction = new Vector3(-1, 0, 0);
 		}
 		else if(r == 2)
 		{
-			desid_pos = new Vector3(0, 0, -1);
+			direction = new Vector3(0, 0, -1);
 		}
 		else
 		{
-			desid_pos = new Vector3(0, 0, 1);
+			direction = new Vector3(0, 0, 1);
 		}
 		
-		return desid_pos;
+		return direction;
 	}
 	
 	public override void OnColEnterFunc (Collision col)
