@@ -12,7 +12,7 @@ public class yukaS8 : MonoBehaviour {
 	GameObject player;
 	breakkabeS8 kabe;
 	private float startTime = 40f;
-	private float LimitTime = 25f;
+	private float limitTime = 25f;
 	
 	void Start () {
 		player = GameObject.Find("player");
@@ -33,7 +33,7 @@ public class yukaS8 : MonoBehaviour {
 		if(player.transform.position.y - transform.position.y < 22f){
 			lt = 2f;
 		}else{
-			lt = LimitTime;
+			lt = limitTime;
 		}
 		
 		if(timer < lt && start && !move){
