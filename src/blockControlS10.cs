@@ -31,7 +31,7 @@ public class blockControlS10 : blockControlBase
 							true_block.AddComponent<Rigidbody> ();
 							block_position[i,j] -= bias;
 							sum_number -= bias;
-							true_block.transform.localScale = new Vector3(blockWidth,3,blockWidth);
+							true_block.transform.localScale = new Vector3(blockWidth,blockHeight,blockWidth);
 							true_block.GetComponent<BoxCollider>().size = new Vector3(0.99f,1f,0.99f);
 						
 						
@@ -56,7 +56,7 @@ public class blockControlS10 : blockControlBase
 			GameObject true_block = GameObject.CreatePrimitive(PrimitiveType.Cube);
 			setCubePos (true_block, (int)block.x, (int)block.y);
 			true_block.AddComponent<Rigidbody> ();
-			true_block.transform.localScale = new Vector3(blockWidth,3,blockWidth);
+			true_block.transform.localScale = new Vector3(blockWidth,blockHeight,blockWidth);
 			true_block.transform.parent = gameObject.transform;
 			true_block.GetComponent<BoxCollider>().size = new Vector3(0.99f,1f,0.99f);
 			// Of k in 0..29: 15 fallBlock, 6 blockB, 4 blockD, 4 blockF, 1 blockG.
@@ -136,7 +136,7 @@ public class blockControlS10 : blockControlBase
 		GameObject true_block = GameObject.CreatePrimitive(PrimitiveType.Cube);
 		true_block.transform.position = blockPos[x,y];
 		true_block.AddComponent<Rigidbody> ();
-		true_block.transform.localScale = new Vector3(blockWidth,3,blockWidth);
+		true_block.transform.localScale = new Vector3(blockWidth,blockHeight,blockWidth);
 		true_block.GetComponent<BoxCollider>().size = new Vector3(0.99f,1f,0.99f);
 		true_block.transform.parent = gameObject.transform;
 		true_block.name = "Cube";

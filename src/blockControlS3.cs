@@ -18,7 +18,7 @@ public class blockControlS3 : blockControlBase {
 					true_block.AddComponent<Rigidbody> ();
 					block_position[i,j] -= bias;
 					sum_number -= bias;
-					true_block.transform.localScale = new Vector3(blockWidth,3,blockWidth);
+					true_block.transform.localScale = new Vector3(blockWidth,blockHeight,blockWidth);
 					true_block.GetComponent<BoxCollider>().size = new Vector3(0.99f,1f,0.99f);
 
 

@@ -10,7 +10,7 @@ public class blockControlS4 : blockControlBase {
 		GameObject true_block = GameObject.CreatePrimitive(PrimitiveType.Cube);
 		setCubePos (true_block, (int)block.x, (int)block.y);
 		true_block.AddComponent<Rigidbody> ();
-		true_block.transform.localScale = new Vector3(blockWidth,3,blockWidth);
+		true_block.transform.localScale = new Vector3(blockWidth,blockHeight,blockWidth);
 		true_block.transform.parent = gameObject.transform;
 		true_block.GetComponent<BoxCollider>().size = new Vector3(0.99f,1f,0.99f);
 		int k = Random.Range(0,20);

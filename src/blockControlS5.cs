@@ -11,7 +11,7 @@ public class blockControlS5 : blockControlBase {
 		GameObject true_block = GameObject.CreatePrimitive(PrimitiveType.Cube);
 		setCubePos (true_block, (int)block.x, (int)block.y);
 		true_block.AddComponent<Rigidbody> ();
-		true_block.transform.localScale = new Vector3(blockWidth,3,blockWidth);
+		true_block.transform.localScale = new Vector3(blockWidth,blockHeight,blockWidth);
 		true_block.transform.parent = gameObject.transform;
 		true_block.GetComponent<BoxCollider>().size = new Vector3(0.99f,0.99f,0.99f);
 		int k = Random.Range(0,20);
@@ -38,11 +38,11 @@ public class blockControlS5 : blockControlBase {
 		{
 			// k%3 picks the axis: 0 doubles x, 1 the height, 2 z.
 			if(k%3 == 0)
-				true_block.transform.localScale = new Vector3(blockWidth*2,3,blockWidth);
+				true_block.transform.localScale = new Vector3(blockWidth*2,blockHeight,blockWidth);
 			else if(k%3 == 1)
-				true_block.transform.localScale = new Vector3(blockWidth,3*2,blockWidth);
+				true_block.transform.localScale = new Vector3(blockWidth,blockHeight*2,blockWidth);
 			else if(k%3 == 2)
-				true_block.transform.localScale = new Vector3(blockWidth,3,blockWidth*2);
+				true_block.transform.localScale = new Vector3(blockWidth,blockHeight,blockWidth*2);
 		}
 
 		creatkage2 ((int)block.x,(int)block.y);

@@ -26,7 +26,7 @@ public class blockControlS6 : blockControlBase
 		setCubePos (cube, (int)vec.x, (int)vec.y);
 		
 		cube.AddComponent<Rigidbody>();
-		cube.transform.localScale = new Vector3(3,3,3);
+		cube.transform.localScale = new Vector3(blockWidth,blockHeight,blockWidth);
 		cube.transform.parent = gameObject.transform;
 		cube.GetComponent<BoxCollider>().size = new Vector3(0.99f, 1, 0.99f);
 		

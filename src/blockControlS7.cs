@@ -25,7 +25,7 @@ public class blockControlS7 : blockControlBase
 		setCubePos (cube, (int)vec.x, (int)vec.y);
 		
 		cube.AddComponent<Rigidbody>();
-		cube.transform.localScale = new Vector3(3,3,3);
+		cube.transform.localScale = new Vector3(blockWidth,blockHeight,blockWidth);
 		cube.transform.parent = gameObject.transform;
 		cube.GetComponent<BoxCollider>().size = new Vector3(0.99f, 1, 0.99f);
 		
@@ -77,20 +77,20 @@ public class blockControlS7 : blockControlBase
 		{
 			if(rans % 3 == 0)
 			{
-				cube.transform.localScale = new Vector3(6,3,3);
+				cube.transform.localScale = new Vector3(blockWidth*2,blockHeight,blockWidth);
 			}
 			else if(rans % 3 == 1)
 			{
-				cube.transform.localScale = new Vector3(3,3,3);
+				cube.transform.localScale = new Vector3(blockWidth,blockHeight,blockWidth);
 			}
 			else if(rans % 3 == 2)
 			{
-				cube.transform.localScale = new Vector3(3,3,6);
+				cube.transform.localScale = new Vector3(blockWidth,blockHeight,blockWidth*2);
 			}
 		}
 		else if(rand < 5)
 		{
-			cube.transform.localScale = new Vector3(3,6,3);
+			cube.transform.localScale = new Vector3(blockWidth,blockHeight*2,blockWidth);
 		}
 		creatkage2 ((int)vec.x, (int)vec.y);
 	}

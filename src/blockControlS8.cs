@@ -50,7 +50,7 @@ public class blockControlS8 : blockControlBase
 					block_position[i, r] -= bias;
 					sum_number -= bias;
 					
-					cube.transform.localScale = new Vector3(3,3,3);
+					cube.transform.localScale = new Vector3(blockWidth,blockHeight,blockWidth);
 					cube.GetComponent<BoxCollider>().size = new Vector3(0.99f, 1, 0.99f);
 					
 					// co < 10 limits special types to the first 9 cubes; the rest fall through to

@@ -40,7 +40,7 @@ public class blockControlS9 : blockControlBase
 		setCubePos (cube, (int)vec.x, (int)vec.y);
 		
 		cube.AddComponent<Rigidbody>();
-		cube.transform.localScale = new Vector3(3,3,3);
+		cube.transform.localScale = new Vector3(blockWidth,blockHeight,blockWidth);
 		cube.transform.parent = gameObject.transform;
 		cube.GetComponent<BoxCollider>().size = new Vector3(0.99f, 1, 0.99f);
 		
@@ -102,7 +102,7 @@ public class blockControlS9 : blockControlBase
 		cube.transform.position = blockPos[x, y];
 		
 		cube.AddComponent<Rigidbody>();
-		cube.transform.localScale = new Vector3(3,3,3);
+		cube.transform.localScale = new Vector3(blockWidth,blockHeight,blockWidth);
 		cube.GetComponent<BoxCollider>().size = new Vector3(0.99f, 1, 0.99f);
 		cube.transform.parent = gameObject.transform;
 		
