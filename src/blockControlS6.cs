@@ -7,10 +7,6 @@ public class blockControlS6 : blockControlBase
 {
 	floatCubeManager fcm;
 	
-	public blockControlS6()
-	{
-	}
-
 	public override void initialize()
 	{
 		base.initialize();

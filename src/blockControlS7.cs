@@ -8,9 +8,6 @@ public class blockControlS7 : blockControlBase
 	public GameObject player;
 	public bool floatOn;
 	
-	public blockControlS7()
-	{}
-
 	public override void initialize()
 	{
 		base.initialize();

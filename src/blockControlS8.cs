@@ -4,9 +4,6 @@ public class blockControlS8 : blockControlBase
 {
 	GameObject player;
 	
-	public blockControlS8()
-	{}
-
 	public override void initialize()
 	{
 		base.initialize();

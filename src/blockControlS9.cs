@@ -8,9 +8,6 @@ public class blockControlS9 : blockControlBase
 	/// </summary>
 	float yukaBreak = 9;
 	
-	public blockControlS9()
-	{}
-
 	public override void updateFunction()
 	{
 		yukaBreak -= Time.deltaTime;

@@ -5,9 +5,6 @@ using UnityEngine;
 /// </summary>
 public class blockCsub : blockB
 {
-	public blockCsub()
-	{}
-
 	public override void fallPower()
 	{
 		if(down)

@@ -10,9 +10,6 @@ public class blockD : fallBlock
 	bool check;
 	bool shot;
 	
-	public blockD()
-	{}
-
 	public override void initialize ()
 	{
 		base.initialize ();		

@@ -18,9 +18,6 @@ public class blockE : fallBlock
 	
 	GameObject player;
 	
-	public blockE()
-	{}
-
 	public override void initialize()
 	{
 		base.initialize();

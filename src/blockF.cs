@@ -6,9 +6,6 @@ public class blockF : fallBlock
 {
 	bool check;
 	
-	public blockF()
-	{}
-	
 	public override void OnColEnterFunc (Collision col)
 	{
 		base.OnColEnterFunc (col);

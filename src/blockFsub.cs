@@ -21,9 +21,6 @@ public class blockFsub : MonoBehaviour
 	
 	public bool stop;
 	
-	public blockFsub()
-	{}
-	
 	public float hRad
 	{
 		get

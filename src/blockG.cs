@@ -6,9 +6,6 @@ public class blockG : fallBlock
 {
 	bool check = false;
 	
-	public blockG()
-	{}
-	
 	public override void OnColEnterFunc (Collision col)
 	{
 		base.OnColEnterFunc (col);

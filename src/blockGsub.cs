@@ -28,9 +28,6 @@ public class blockGsub : MonoBehaviour
 	/// </summary>
 	int loop;
 	
-	public blockGsub()
-	{}
-	
 	public static int count
 	{
 		get

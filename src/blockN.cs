@@ -6,8 +6,6 @@ public class blockN : fallBlock
 {
 	public int x;
 	public int y;
-	public blockN()
-	{}
 
 	public override void initialize()
 	{

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class blockN2 : blockN
 {
-	
-	public blockN2()
-	{}
-
 	public override void fallPower()
 	{
 		if(down)
