@@ -204,7 +204,7 @@ public static class inputKyeControl {
 
 		float x = GameObject.Find("RightJoystick").GetComponent<joypos>().Horizontal+1;
 
-		// Dead zone of 0.3, wider than the zoom range below.
+		// Dead zone of 0.3, narrower than the zoom's 0.75 below.
 		if(x >= 0.7 && x <= 1.3){
 			x = 0;
 		}else if(x < 0.7){
